@@ -6,12 +6,12 @@ internal partial class Module1
 	internal static unsafe std.gk* auy(std.gs* s)
 	{
 		// The stored value begins 16 bytes into the node, past its links and flags.
-		return (std.gk*)(*(byte**)s + 16);
+		return (std.gk*)(*(int*)s + 16);
 	}
 
 	internal static unsafe std.gx* auz(std.gx* s, std.ia* _Pnode, std.ib* _Plist)
 	{
-		*(std.ia**)s = _Pnode;
+		*(int*)s = (int)_Pnode;
 		return (std.gx*)s;
 	}
 
@@ -54,7 +54,7 @@ internal partial class Module1
 	internal static unsafe std.hh* avi(std.hl* s)
 	{
 		// The key/value pair begins 8 bytes into the list node, past next and prev.
-		return (std.hh*)(*(byte**)s + 8);
+		return (std.hh*)(*(int*)s + 8);
 	}
 
 	internal static unsafe std.ib* avj(std.hm* s)
@@ -80,7 +80,7 @@ internal partial class Module1
 	{
 		*(int*)s = 0;
 		*(int*)((byte*)s + 4) = 0;
-		*(std.ia**)s = azd((std.ij*)s);
+		*(int*)s = (int)azd((std.ij*)s);
 		return s;
 	}
 
@@ -122,8 +122,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void avv(std.hz* s)
 	{
-		aza((std.je*)s, *(std.ix**)s);
-		delete(*(std.ix**)s, 12u);
+		aza((std.je*)s, (std.ix*)(*(int*)s));
+		delete((void*)(*(int*)s), 12u);
 	}
 
 	internal static unsafe std.gt* avw(std.hz* s, std.gt* t)
@@ -159,7 +159,7 @@ internal partial class Module1
 
 	internal static unsafe std.gt* awb(std.gt* s, std.ix* A_0, std.iy* A_1)
 	{
-		*(std.ix**)s = A_0;
+		*(int*)s = (int)A_0;
 		return s;
 	}
 
@@ -180,7 +180,7 @@ internal partial class Module1
 
 	internal static unsafe std.hl* awf(std.hl* s, std.ix* _Pnode, std.iy* _Plist)
 	{
-		*(std.ix**)s = _Pnode;
+		*(int*)s = (int)_Pnode;
 		return (std.hl*)s;
 	}
 
@@ -201,7 +201,7 @@ internal partial class Module1
 
 	internal static unsafe void awj(std.hm* s)
 	{
-		*(std.ia**)s = azd((std.ij*)s);
+		*(int*)s = (int)azd((std.ij*)s);
 	}
 
 	internal static unsafe std.jd* awk(std.jc* s)
@@ -267,7 +267,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void aww(std.jg* s)
 	{
-		logic.IsaDrv* num= *(logic.IsaDrv**)s;
+		logic.IsaDrv* num= (logic.IsaDrv*)(*(int*)s);
 		if (num != null)
 		{
 			ajz(num);
@@ -346,16 +346,16 @@ internal partial class Module1
 	internal static unsafe void axd(std.hz* s)
 	{
 		std.ix* ix2= axp((std.je*)s, 1u);
-		*(std.ix**)ix2 = ix2;
-		*(std.ix**)((byte*)ix2 + 4) = ix2;
-		*(std.ix**)s = ix2;
+		*(int*)ix2 = (int)ix2;
+		*(int*)((byte*)ix2 + 4) = (int)ix2;
+		*(int*)s = (int)ix2;
 	}
 
 	internal static unsafe void axf(std.hz* s, std.hz* _Right)
 	{
-		std.ix* ix= *(std.ix**)s;
-		*(std.ix**)s = *(std.ix**)_Right;
-		*(std.ix**)_Right = ix;
+		std.ix* ix= (std.ix*)(*(int*)s);
+		*(int*)s = *(int*)_Right;
+		*(int*)_Right = (int)ix;
 		uint num2= (uint)(*(int*)((byte*)s + 4));
 		*(int*)((byte*)s + 4) = *(int*)((byte*)_Right + 4);
 		*(int*)((byte*)_Right + 4) = (int)num2;
@@ -400,9 +400,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.hd._Range_eraser* axm(std.hd._Range_eraser* s, std.hz* _List_, std.ix* _First_)
 	{
-		*(std.hz**)s = _List_;
+		*(int*)s = (int)_List_;
 		*(int*)((byte*)s + 4) = *(int*)((byte*)_First_ + 4);
-		*(std.ix**)((byte*)s + 8) = _First_;
+		*(int*)((byte*)s + 8) = (int)_First_;
 		return s;
 	}
 
@@ -682,7 +682,7 @@ internal partial class Module1
 	internal static unsafe void ayu(std.hm* s, std.gk* _First, std.gk* _Last)
 	{
 		std.gk* ptr= _First;
-		std.ia* ia= *(std.ia**)s;
+		std.ia* ia= (std.ia*)(*(int*)s);
 		if (_First != _Last)
 		{
 			do
@@ -696,7 +696,7 @@ internal partial class Module1
 
 	internal static unsafe std.gk* ayv(std.gk** _It)
 	{
-		return *(std.gk**)_It;
+		return (std.gk*)(*(int*)_It);
 	}
 
 	internal static unsafe std.jp* ayw(std.jp* s, std._One_then_variadic_args_t __unnamed000, std.ik* _Val1, std._Zero_then_variadic_args_t* t)
@@ -744,9 +744,9 @@ internal partial class Module1
 	internal static unsafe std.ia* azd(std.ij* _Al)
 	{
 		std.ia* ia= bah(_Al, 1u);
-		*(std.ia**)ia = ia;
-		*(std.ia**)((byte*)ia + 4) = ia;
-		*(std.ia**)((byte*)ia + 8) = ia;
+		*(int*)ia = (int)ia;
+		*(int*)((byte*)ia + 4) = (int)ia;
+		*(int*)((byte*)ia + 8) = (int)ia;
 		*(sbyte*)((byte*)ia + 12) = 1;
 		*(sbyte*)((byte*)ia + 13) = 1;
 		return ia;
@@ -754,7 +754,7 @@ internal partial class Module1
 
 	internal static unsafe std.gt* azf(std.gt** _It)
 	{
-		return *(std.gt**)_It;
+		return (std.gt*)(*(int*)_It);
 	}
 
 	/// <summary>
@@ -783,9 +783,9 @@ internal partial class Module1
 
 	internal static unsafe void azl(std.gt** _Left, std.gt** _Right)
 	{
-		std.gt* num= *(std.gt**)_Left;
+		std.gt* num= (std.gt*)(*(int*)_Left);
 		*(int*)_Left = *(int*)_Right;
-		*(std.gt**)_Right = num;
+		*(int*)_Right = (int)num;
 	}
 
 	internal static unsafe byte* azm(std.hh* _Val)
@@ -800,9 +800,9 @@ internal partial class Module1
 
 	internal static unsafe void azo(std.ix** _Left, std.ix** _Right)
 	{
-		std.ix* num= *(std.ix**)_Left;
+		std.ix* num= (std.ix*)(*(int*)_Left);
 		*(int*)_Left = *(int*)_Right;
-		*(std.ix**)_Right = num;
+		*(int*)_Right = (int)num;
 	}
 
 	internal static unsafe void azp(std.je* _Al, std.ix* _Ptr)
@@ -837,14 +837,14 @@ internal partial class Module1
 
 	internal static unsafe std.jr* azt(std.jr* s, std.gt* _Dest)
 	{
-		*(std.gt**)s = _Dest;
-		*(std.gt**)((byte*)s + 4) = _Dest;
+		*(int*)s = (int)_Dest;
+		*(int*)((byte*)s + 4) = (int)_Dest;
 		return s;
 	}
 
 	internal static unsafe std.js* azv(std.js* s, std.ja* _Al_)
 	{
-		*(std.ja**)s = _Al_;
+		*(int*)s = (int)_Al_;
 		*(int*)((byte*)s + 4) = 0;
 		return s;
 	}
@@ -874,7 +874,7 @@ internal partial class Module1
 
 	internal static unsafe std.gk* bab(std.gx* s)
 	{
-		return (std.gk*)(*(byte**)s + 16);
+		return (std.gk*)(*(int*)s + 16);
 	}
 
 	/// <summary>
@@ -1051,15 +1051,15 @@ internal partial class Module1
 	}
 	internal static unsafe void bbb(std.gt** _Left, std.gt** _Right)
 	{
-		std.gt* num = *(std.gt**)_Left;
+		std.gt* num = (std.gt*)(*(int*)_Left);
 		*(int*)_Left = *(int*)_Right;
-		*(std.gt**)_Right = num;
+		*(int*)_Right = (int)num;
 	}
 	internal static unsafe void bbc(std.ix** _Left, std.ix** _Right)
 	{
-		std.ix* num = *(std.ix**)_Left;
+		std.ix* num = (std.ix*)(*(int*)_Left);
 		*(int*)_Left = *(int*)_Right;
-		*(std.ix**)_Right = num;
+		*(int*)_Right = (int)num;
 	}
 	internal static unsafe a.ca* bbd(a.ca* _Arg)
 	{
@@ -1141,7 +1141,7 @@ internal partial class Module1
 	internal static unsafe bool bby(std.hi* s, std.jv* _Bound, std.cg* _Keyval)
 	{
 		int num;
-		if (*(sbyte*)((byte*)_Bound + 13) == 0 && (byte)((big(_Keyval, (std.cg*)((byte*)_Bound + 16)) < 0) ? 1 : 0) == 0)
+		if (*(sbyte*)((byte*)_Bound + 13) == 0 && (byte)((StringCompare(_Keyval, (std.cg*)((byte*)_Bound + 16)) < 0) ? 1 : 0) == 0)
 		{
 			num = 1;
 		}
@@ -1163,7 +1163,7 @@ internal partial class Module1
 	}
 	internal static unsafe std.kf* bcb(std.kf* s, std.cg* _Ptr)
 	{
-		*(std.cg**)s = _Ptr;
+		*(int*)s = (int)_Ptr;
 		return s;
 	}
 	internal static unsafe std.kg* bcc(std.kg* s)
@@ -1187,10 +1187,10 @@ internal partial class Module1
 		{
 			do
 			{
-				bcf(s, _Al, *(std.jv**)((byte*)_Rootnode + 8));
+				bcf(s, _Al, (std.jv*)(*(int*)((byte*)_Rootnode + 8)));
 				std.jv* ptr = _Rootnode;
-				_Rootnode = *(std.jv**)_Rootnode;
-				bgo(_Al, ptr);
+				_Rootnode = (std.jv*)(*(int*)_Rootnode);
+				bcg(_Al, ptr);
 			}
 			while (*(sbyte*)((byte*)_Rootnode + 13) == 0);
 		}
@@ -1211,10 +1211,10 @@ internal partial class Module1
 		{
 			do
 			{
-				bcj(s, _Al, *(std.ia**)((byte*)_Rootnode + 8));
+				bcj(s, _Al, (std.ia*)(*(int*)((byte*)_Rootnode + 8)));
 				std.ia* ptr = _Rootnode;
-				_Rootnode = *(std.ia**)_Rootnode;
-				bgv(_Al, ptr);
+				_Rootnode = (std.ia*)(*(int*)_Rootnode);
+				bck(_Al, ptr);
 			}
 			while (*(sbyte*)((byte*)_Rootnode + 13) == 0);
 		}
