@@ -1,0 +1,57 @@
+// Stand-ins for runtime members whose callers no job reaches: exception_ptr, the COM error, VARIANT
+// and the stream buffer.
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    internal static unsafe void __ExceptionPtrDestroy(void* _Ptr)
+    {
+    }
+
+    internal static unsafe void __ExceptionPtrCopy(void* _Dest, void* _Src)
+    {
+        *(long*)_Dest = *(long*)_Src;
+    }
+
+    internal static void _com_issue_error(int hr)
+    {
+        throw new COMException(null, hr);
+    }
+
+    internal static unsafe void VariantInit(tagVARIANT* pvarg)
+    {
+        *pvarg = default;
+    }
+
+    internal static unsafe int VariantCopy(tagVARIANT* pvargDest, tagVARIANT* pvargSrc)
+    {
+        *pvargDest = *pvargSrc;
+        return 0;
+    }
+
+    internal static unsafe sbyte* cbi(std.ce* s)
+    {
+        return null;
+    }
+
+    internal static unsafe sbyte* caf(std.ce* s)
+    {
+        return null;
+    }
+
+    internal static unsafe void cbb(std.ce* s, int _Off)
+    {
+    }
+
+    internal static unsafe void bmv(std.sx* s)
+    {
+    }
+
+    internal static unsafe void bmn(std.sy* s)
+    {
+    }
+
+    internal static unsafe void cbj(std.cj* s)
+    {
+    }
+}
