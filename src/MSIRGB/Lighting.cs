@@ -63,6 +63,27 @@ namespace MSIRGB
         private unsafe logic.Lighting* lighting;
 
         /// <summary>
+        /// Creates the native object in a 64-byte block, which is freed again if construction throws.
+        /// </summary>
+        public Lighting(bool ignoreMbCheck)
+        {
+            unsafe
+            {
+                logic.Lighting* p = (logic.Lighting*)Module1.@new(64u);
+                try
+                {
+                    lighting = Module1.ConstructLighting(p, ignoreMbCheck);
+                }
+                catch
+                {
+                    Module1.delete(p, 64u);
+                    throw;
+                }
+                GC.KeepAlive(this);
+            }
+        }
+
+        /// <summary>
         /// The native object is torn down before its 64-byte block is freed. Reversing the two
         /// would run teardown on freed memory. A null pointer skips both steps.
         /// </summary>
