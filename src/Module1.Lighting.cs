@@ -111,19 +111,16 @@ internal partial class Module1
         StringFromManaged(strings + 2, MbVendor);
         StringFromManaged(strings + 3, MbCodePrefix);
         MSIRGB.Lighting.ErrorCode? verdict = MSIRGB.Lighting.ErrorCode.MotherboardVendorNotSupported;
-        uint at = StringFind(strings + 1, strings + 3, 0u);
-        if (StringCompare(strings, strings + 2) == 0 && at == uint.MaxValue)
+        if (StringCompare(strings, strings + 2) == 0)
         {
             verdict = MSIRGB.Lighting.ErrorCode.MotherboardModelNotSupported;
-        }
-        else if (StringCompare(strings, strings + 2) == 0)
-        {
-            verdict = MSIRGB.Lighting.ErrorCode.MotherboardModelMayOrMayNotBeSupported;
-            StringDestroy(strings + 2);
-            StringFromManaged(strings + 2, productText.Substring((int)at, System.Math.Min(MbCodeLength, productText.Length - (int)at)));
-            if (LightingFindBoard(self, strings + 2))
+            uint at = StringFind(strings + 1, strings + 3, 0u);
+            if (at != uint.MaxValue)
             {
-                verdict = null;
+                // The board code replaces the prefix string, which is freed with the others.
+                StringDestroy(strings + 3);
+                StringFromManaged(strings + 3, productText.Substring((int)at, System.Math.Min(MbCodeLength, productText.Length - (int)at)));
+                verdict = LightingFindBoard(self, strings + 3) ? null : MSIRGB.Lighting.ErrorCode.MotherboardModelMayOrMayNotBeSupported;
             }
         }
 

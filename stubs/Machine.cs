@@ -15,7 +15,7 @@ internal partial class Module1
             ?? throw new FileNotFoundException("MSIRGB_MACHINE names no machine description");
         foreach (string line in File.ReadAllLines(path))
         {
-            if (line.StartsWith(key + "="))
+            if (line.StartsWith(key + "=", StringComparison.Ordinal))
             {
                 return line.Substring(key.Length + 1).Trim();
             }
