@@ -20,9 +20,17 @@ internal partial class Module1
     [DllImport("libc", SetLastError = true)]
     private static extern nint mmap(nint addr, nuint length, int prot, int flags, int fd, nint offset);
 
+    /// <summary>
+    /// The block a request takes: its size rounded up to 8 bytes, at least 8.
+    /// </summary>
+    private static uint HeapBlockSize(uint size)
+    {
+        return (Math.Max(size, 1u) + 7u) & ~7u;
+    }
+
     internal static unsafe void* @new(uint size)
     {
-        uint block = (Math.Max(size, 1u) + 7u) & ~7u;
+        uint block = HeapBlockSize(size);
         lock (heapLock)
         {
             if (heapFreeBlocks.TryGetValue(block, out Stack<uint> free) && free.Count != 0)
@@ -60,7 +68,7 @@ internal partial class Module1
             return;
         }
 
-        uint block = (Math.Max(size, 1u) + 7u) & ~7u;
+        uint block = HeapBlockSize(size);
         lock (heapLock)
         {
             if (!heapFreeBlocks.TryGetValue(block, out Stack<uint> free))
