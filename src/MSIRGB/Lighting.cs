@@ -85,7 +85,8 @@ namespace MSIRGB
 
         /// <summary>
         /// The native object is torn down before its 64-byte block is freed. Reversing the two
-        /// would run teardown on freed memory. A null pointer skips both steps.
+        /// would run teardown on freed memory. The pointer is cleared after, so a null pointer
+        /// skips both steps on a second call.
         /// </summary>
         private void ReleaseNativeLighting()
         {
@@ -97,6 +98,7 @@ namespace MSIRGB
                 {
                     Module1.DestroyLighting(p);
                     Module1.delete(p, 64u);
+                    lighting = null;
                 }
                 // Keeps this object reachable until the native work above finishes, so it cannot
                 // be collected mid-call. The same rule holds after every native call below.

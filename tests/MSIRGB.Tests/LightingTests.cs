@@ -174,4 +174,19 @@ public unsafe class LightingTests : IDisposable
         Assert.True(sio == reusedSio);
         Assert.True(native == reusedNative);
     }
+
+    [Fact]
+    public void DisposeTwiceFreesOnceAndLaterCallsTouchNoFreedBlock()
+    {
+        Machine.Use(Machine.Listed);
+        var other = new Lighting(false);
+        other.Dispose();
+        other.Dispose();
+        void* first = Module1.@new(64u);
+        void* second = Module1.@new(64u);
+        Module1.delete(first, 64u);
+        Module1.delete(second, 64u);
+        Assert.True(first != second);
+        Assert.Throws<NullReferenceException>(() => other.SetLedEnabled(true));
+    }
 }
