@@ -2,9 +2,9 @@ internal partial class Module1
 {
     internal static unsafe logic.Sio* SioConstruct(logic.Sio* self)
     {
-        // Allocates 8 bytes for the driver object. If ajy throws, the finally block frees the raw
-        // memory so it is not leaked; once construction succeeds, ownership passes to the pointer
-        // stored in self.
+        // Allocates 8 bytes for the driver object. If IsaDrvOpen throws, the finally block frees the
+        // raw memory so it is not leaked; once construction succeeds, ownership passes to the
+        // pointer stored in self.
         logic.IsaDrv* memory = (logic.IsaDrv*)@new(8u);
         logic.IsaDrv* driver;
 
@@ -13,7 +13,7 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                driver = ajy(memory);
+                driver = IsaDrvOpen(memory);
                 constructed = true;
             }
             else
@@ -42,11 +42,11 @@ internal partial class Module1
         // 79, and only then is the target register addressed. 170 is written to the index port
         // afterwards, the same value SioExitConfig writes, so each call leaves configuration mode
         // again.
-        ake(driver, 78, 7);
-        ake(driver, 79, bank);
-        ake(driver, 78, index);
-        byte value = akd(driver, 79);
-        ake(driver, 78, 170);
+        IsaDrvWritePort(driver, 78, 7);
+        IsaDrvWritePort(driver, 79, bank);
+        IsaDrvWritePort(driver, 78, index);
+        byte value = IsaDrvReadPort(driver, 79);
+        IsaDrvWritePort(driver, 78, 170);
         return value;
     }
 
@@ -54,11 +54,11 @@ internal partial class Module1
     {
         SioEnterConfig(self);
         logic.IsaDrv* driver = (logic.IsaDrv*)(*(int*)self);
-        ake(driver, 78, 7);
-        ake(driver, 79, bank);
-        ake(driver, 78, index);
-        ake(driver, 79, data);
-        ake(driver, 78, 170);
+        IsaDrvWritePort(driver, 78, 7);
+        IsaDrvWritePort(driver, 79, bank);
+        IsaDrvWritePort(driver, 78, index);
+        IsaDrvWritePort(driver, 79, data);
+        IsaDrvWritePort(driver, 78, 170);
     }
 
     internal static unsafe void SioEnterConfig(logic.Sio* self)
@@ -66,13 +66,13 @@ internal partial class Module1
         logic.IsaDrv* driver = (logic.IsaDrv*)(*(int*)self);
         // The value 135 is written to the index port twice in a row; SioExitConfig reverses this
         // by writing 170.
-        ake(driver, 78, 135);
-        ake(driver, 78, 135);
+        IsaDrvWritePort(driver, 78, 135);
+        IsaDrvWritePort(driver, 78, 135);
     }
 
     internal static unsafe void SioExitConfig(logic.Sio* self)
     {
-        ake((logic.IsaDrv*)(*(int*)self), 78, 170);
+        IsaDrvWritePort((logic.IsaDrv*)(*(int*)self), 78, 170);
     }
 
     /// <summary>
@@ -82,21 +82,21 @@ internal partial class Module1
     internal static unsafe void SioSelectBank(logic.Sio* self, byte bank)
     {
         logic.IsaDrv* driver = (logic.IsaDrv*)(*(int*)self);
-        ake(driver, 78, 7);
-        ake(driver, 79, bank);
+        IsaDrvWritePort(driver, 78, 7);
+        IsaDrvWritePort(driver, 79, bank);
     }
 
     internal static unsafe byte SioReadRegister(logic.Sio* self, byte index)
     {
         logic.IsaDrv* driver = (logic.IsaDrv*)(*(int*)self);
-        ake(driver, 78, index);
-        return akd(driver, 79);
+        IsaDrvWritePort(driver, 78, index);
+        return IsaDrvReadPort(driver, 79);
     }
 
     internal static unsafe void SioWriteRegister(logic.Sio* self, byte index, byte data)
     {
         logic.IsaDrv* driver = (logic.IsaDrv*)(*(int*)self);
-        ake(driver, 78, index);
-        ake(driver, 79, data);
+        IsaDrvWritePort(driver, 78, index);
+        IsaDrvWritePort(driver, 79, data);
     }
 }

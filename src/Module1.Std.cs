@@ -66,11 +66,11 @@ internal partial class Module1
 
     internal static unsafe void CheckMaxSizeHm(std.hm* self)
     {
-        // Reaching the maximum element count makes bjy report the error before an insert can
-        // overflow.
+        // Reaching the maximum element count makes ThrowLengthError report the error before an
+        // insert can overflow.
         if (97612893 == *(int*)((nint)self + 4))
         {
-            bjy();
+            ThrowLengthError();
         }
     }
 
@@ -229,20 +229,20 @@ internal partial class Module1
 
     internal static unsafe std.jo* AllocateJoNodes(std.ja* self, uint _Count)
     {
-        // 134217727 is the largest count whose product with 32 still fits in 32 bits; aqs reports
-        // anything larger before the multiply can overflow.
+        // 134217727 is the largest count whose product with 32 still fits in 32 bits;
+        // ThrowBadArrayNewLength reports anything larger before the multiply can overflow.
         if (_Count > 134217727u)
         {
-            aqs();
+            ThrowBadArrayNewLength();
         }
 
         uint bytes = _Count * 32u;
         void* memory;
-        // Requests of 4096 bytes or more go through aqi instead of plain new. A count of 0
+        // Requests of 4096 bytes or more go through AllocateLarge instead of plain new. A count of 0
         // allocates nothing and returns null.
         if (bytes >= 4096u)
         {
-            memory = aqi(bytes);
+            memory = AllocateLarge(bytes);
         }
         else if (bytes != 0u)
         {
@@ -292,14 +292,14 @@ internal partial class Module1
         // multiply below.
         if (_Count > 67108863u)
         {
-            aqs();
+            ThrowBadArrayNewLength();
         }
 
         uint bytes = _Count * 64u;
         void* memory;
         if (bytes >= 4096u)
         {
-            memory = aqi(bytes);
+            memory = AllocateLarge(bytes);
         }
         else if (bytes != 0u)
         {
@@ -633,7 +633,7 @@ internal partial class Module1
     {
         if (_Count > 134217727u)
         {
-            aqs();
+            ThrowBadArrayNewLength();
         }
 
         return _Count * 32u;
@@ -649,7 +649,7 @@ internal partial class Module1
     {
         if (_Count > 67108863u)
         {
-            aqs();
+            ThrowBadArrayNewLength();
         }
 
         return _Count * 64u;
@@ -944,7 +944,7 @@ internal partial class Module1
         // 1073741823 × 4 is the largest value that fits in 32 bits before the shift.
         if (_Count > 1073741823u)
         {
-            aqs();
+            ThrowBadArrayNewLength();
         }
 
         return _Count << 2;
@@ -1144,21 +1144,21 @@ internal partial class Module1
     internal static unsafe void StringStreamDestroySx(std.sx* self)
     {
         std.sx* buffer = (std.sx*)((nint)self + 80);
-        bmv(buffer);
-        cbj((std.cj*)buffer);
+        StringBufDestroySx(buffer);
+        StreamBufDestroy((std.cj*)buffer);
     }
 
     internal static unsafe void StringStreamDestroySy(std.sy* self)
     {
         std.sy* buffer = (std.sy*)((nint)self + 120);
-        bmn(buffer);
-        cbj((std.cj*)buffer);
+        StringBufDestroySy(buffer);
+        StreamBufDestroy((std.cj*)buffer);
     }
 
     internal static unsafe int StringBufPutBack(std.ta* self, int _Meta)
     {
-        sbyte* next = cbi((std.ce*)self);
-        if (next != null && next > caf((std.ce*)self))
+        sbyte* next = StreamBufNext((std.ce*)self);
+        if (next != null && next > StreamBufBegin((std.ce*)self))
         {
             // A character can be put back if it is EOF, matches the previous character, or the
             // mode bit 2 at offset 60 is clear; in the last case the buffer is overwritten.
@@ -1167,10 +1167,10 @@ internal partial class Module1
             if (-1 == _Meta || (sbyte)_Meta == *(sbyte*)((nint)next - 1) ||
                 (*(int*)((nint)self + 60) & 2) == 0)
             {
-                cbb((std.ce*)self, -1);
+                StreamBufBump((std.ce*)self, -1);
                 if (-1 != _Meta)
                 {
-                    *cbi((std.ce*)self) = (sbyte)_Meta;
+                    *StreamBufNext((std.ce*)self) = (sbyte)_Meta;
                 }
 
                 return _Meta == -1 ? 0 : _Meta;

@@ -262,15 +262,15 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Destroys the owned IsaDrv through ajz and then frees its 8 bytes. A null pointer is skipped,
-	/// so a second release only works if the owner was reset to null in between.
+	/// Destroys the owned IsaDrv through IsaDrvClose and then frees its 8 bytes. A null pointer is
+	/// skipped, so a second release only works if the owner was reset to null in between.
 	/// </summary>
 	internal static unsafe void aww(std.jg* s)
 	{
 		logic.IsaDrv* num= (logic.IsaDrv*)(*(int*)s);
 		if (num != null)
 		{
-			ajz(num);
+			IsaDrvClose(num);
 			delete(num, 8u);
 		}
 	}
@@ -305,15 +305,15 @@ internal partial class Module1
 	{
 		if (_Count > 1073741823u)
 		{
-			aqs();
+			ThrowBadArrayNewLength();
 		}
 		uint num= _Count * 4u;
 		void* ptr;
-		// Blocks of 4096 bytes or more go through aqi, smaller ones through plain new. Zero bytes
+		// Blocks of 4096 bytes or more go through AllocateLarge, smaller ones through plain new. Zero bytes
 		// yields null with no allocation. The release side has to match this split.
 		if (num >= 4096u)
 		{
-			ptr = aqi(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0u)
 		{
@@ -375,7 +375,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			ajz(_Ptr);
+			IsaDrvClose(_Ptr);
 			delete(_Ptr, 8u);
 		}
 	}
@@ -386,7 +386,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* axj(logic.IsaDrv* s, uint A_0)
 	{
-		ajz(s);
+		IsaDrvClose(s);
 		if ((A_0 & 1u) != 0u)
 		{
 			delete(s, 8u);
@@ -429,7 +429,7 @@ internal partial class Module1
 	{
 		if (_Count > 357913941u)
 		{
-			aqs();
+			ThrowBadArrayNewLength();
 		}
 		uint num= _Count * 12u;
 		void* ptr;
@@ -446,7 +446,7 @@ internal partial class Module1
 		}
 		else
 		{
-			ptr = aqi(num);
+			ptr = AllocateLarge(num);
 		}
 		return (std.ix*)ptr;
 	}
@@ -819,7 +819,7 @@ internal partial class Module1
 	{
 		if (_Count > 357913941u)
 		{
-			aqs();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 12u;
 	}
@@ -885,7 +885,7 @@ internal partial class Module1
 	{
 		if (67108863 == *(int*)((byte*)s + 4))
 		{
-			bjy();
+			ThrowLengthError();
 		}
 	}
 
@@ -908,13 +908,13 @@ internal partial class Module1
 	{
 		if (_Count > 97612893u)
 		{
-			aqs();
+			ThrowBadArrayNewLength();
 		}
 		uint num= _Count * 44u;
 		void* ptr;
 		if (num >= 4096u)
 		{
-			ptr = aqi(num);
+			ptr = AllocateLarge(num);
 		}
 		else if (num != 0u)
 		{
@@ -1321,7 +1321,7 @@ internal partial class Module1
 	{
 		if (_Count > 97612893u)
 		{
-			aqs();
+			ThrowBadArrayNewLength();
 		}
 		return _Count * 44u;
 	}

@@ -1,5 +1,5 @@
-// Stand-in for the C++ runtime heap: operator new and delete, the big-block allocator aqi and the
-// length errors. The 32-bit layout keeps pointers in 4-byte slots, so every block comes from one
+// Stand-in for the C++ runtime heap: operator new and delete, the big-block allocator
+// AllocateLarge and the length errors. The 32-bit layout keeps pointers in 4-byte slots, so every block comes from one
 // region mapped below 2^31; a freed block is kept by its size and handed out again.
 using System;
 using System.Collections.Generic;
@@ -80,17 +80,17 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void* aqi(uint size)
+    internal static unsafe void* AllocateLarge(uint size)
     {
         return @new(size);
     }
 
-    internal static void aqs()
+    internal static void ThrowBadArrayNewLength()
     {
         throw new OverflowException("array new length");
     }
 
-    internal static void bjy()
+    internal static void ThrowLengthError()
     {
         throw new InvalidOperationException("map/set too long");
     }

@@ -24,19 +24,19 @@ internal partial class Module1
     /// <summary>
     /// Opens the driver: the first 4 bytes keep the machine's chip ID, or -1 when it has no chip.
     /// </summary>
-    internal static unsafe logic.IsaDrv* ajy(logic.IsaDrv* s)
+    internal static unsafe logic.IsaDrv* IsaDrvOpen(logic.IsaDrv* s)
     {
         string chipId = MachineValue("ChipId");
         *(int*)s = chipId == null ? -1 : Convert.ToInt32(chipId, 16);
         return s;
     }
 
-    internal static unsafe void ajz(logic.IsaDrv* s)
+    internal static unsafe void IsaDrvClose(logic.IsaDrv* s)
     {
         *(int*)s = -1;
     }
 
-    internal static unsafe void ake(logic.IsaDrv* s, ushort port, byte data)
+    internal static unsafe void IsaDrvWritePort(logic.IsaDrv* s, ushort port, byte data)
     {
         if (*(int*)s < 0)
         {
@@ -64,7 +64,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe byte akd(logic.IsaDrv* s, ushort port)
+    internal static unsafe byte IsaDrvReadPort(logic.IsaDrv* s, ushort port)
     {
         int chipId = *(int*)s;
         if (chipId < 0 || port != ChipDataPort || !chipConfigMode)

@@ -29,29 +29,29 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe sbyte* cbi(std.ce* s)
+    internal static unsafe sbyte* StreamBufNext(std.ce* s)
     {
         return null;
     }
 
-    internal static unsafe sbyte* caf(std.ce* s)
+    internal static unsafe sbyte* StreamBufBegin(std.ce* s)
     {
         return null;
     }
 
-    internal static unsafe void cbb(std.ce* s, int _Off)
+    internal static unsafe void StreamBufBump(std.ce* s, int _Off)
     {
     }
 
-    internal static unsafe void bmv(std.sx* s)
+    internal static unsafe void StringBufDestroySx(std.sx* s)
     {
     }
 
-    internal static unsafe void bmn(std.sy* s)
+    internal static unsafe void StringBufDestroySy(std.sy* s)
     {
     }
 
-    internal static unsafe void cbj(std.cj* s)
+    internal static unsafe void StreamBufDestroy(std.cj* s)
     {
     }
 }
