@@ -4,7 +4,7 @@ internal partial class Module1
     /// Compares two character ranges: CharCompare over the shorter length, then the shorter range
     /// orders first.
     /// </summary>
-    internal static unsafe int bjs(char* _Left, uint _Left_size, char* _Right, uint _Right_size)
+    internal static unsafe int CharRangeCompare(char* _Left, uint _Left_size, char* _Right, uint _Right_size)
     {
         int result = CharCompare(_Left, _Right, _Left_size < _Right_size ? _Left_size : _Right_size);
         if (result != 0 || _Left_size == _Right_size)
@@ -48,7 +48,7 @@ internal partial class Module1
     /// <summary>
     /// Copy-constructs a wide string.
     /// </summary>
-    internal static unsafe void aml(std.cg* self, std.cg* _Right)
+    internal static unsafe void StringCopyConstruct(std.cg* self, std.cg* _Right)
     {
         char* data = (char*)_Right;
         if (8u <= (uint)(*(int*)((nint)_Right + 20)))
@@ -62,13 +62,13 @@ internal partial class Module1
     /// <summary>
     /// Frees every node of the list but its head, whose links are left for the caller to reset.
     /// </summary>
-    internal static unsafe void aza(std.je* _Al, std.ix* _Head)
+    internal static unsafe void ListFreeNodes(std.je* _Al, std.ix* _Head)
     {
         std.ix* node = (std.ix*)(*(int*)_Head);
         while (node != _Head)
         {
             std.ix* next = (std.ix*)(*(int*)node);
-            azb(_Al, node);
+            FreeIxNode(_Al, node);
             node = next;
         }
     }
@@ -76,9 +76,9 @@ internal partial class Module1
     /// <summary>
     /// Empties the hash table: frees its nodes, then HashReset. The bucket count and mask stay.
     /// </summary>
-    internal static unsafe void awq(std.hd* s)
+    internal static unsafe void HashClear(std.hd* s)
     {
-        aza((std.je*)((nint)s + 4), (std.ix*)(*(int*)((nint)s + 4)));
+        ListFreeNodes((std.je*)((nint)s + 4), (std.ix*)(*(int*)((nint)s + 4)));
         HashReset(s);
     }
 
@@ -109,9 +109,9 @@ internal partial class Module1
     /// Bucket count wanted for _For_size elements: at least 8, the current count when it suffices,
     /// else eight times it while that is small and enough, else the minimum.
     /// </summary>
-    internal static unsafe uint bfc(std.hd* s, uint _For_size)
+    internal static unsafe uint HashWantedBuckets(std.hd* s, uint _For_size)
     {
-        uint current = axb(s);
+        uint current = HashBucketCount(s);
         uint wanted = System.Math.Max(HashMinBuckets(s, _For_size), 8u);
         if (current >= wanted)
         {
@@ -125,7 +125,7 @@ internal partial class Module1
     /// Rehashes into the next power of two of _Buckets: a new bucket vector (mask at 24, count at
     /// 28), then every node is linked in again through HashInsertNode.
     /// </summary>
-    internal static unsafe void bfb(std.hd* s, uint _Buckets)
+    internal static unsafe void HashRehash(std.hd* s, uint _Buckets)
     {
         uint count = 1u << (int)CeilingOfLog2(_Buckets);
         int first = *(int*)((nint)s + 12);
@@ -134,7 +134,7 @@ internal partial class Module1
             delete((void*)first, (uint)(*(int*)((nint)s + 20) - first));
         }
 
-        std.gt* vector = awz((std.jd*)((nint)s + 12), count * 2u);
+        std.gt* vector = AllocateListIterators((std.jd*)((nint)s + 12), count * 2u);
         *(int*)((nint)s + 12) = (int)vector;
         *(int*)((nint)s + 16) = (int)vector + (int)count * 8;
         *(int*)((nint)s + 20) = (int)vector + (int)count * 8;
@@ -146,7 +146,7 @@ internal partial class Module1
         while (node != head)
         {
             std.ix* next = (std.ix*)(*(int*)node);
-            uint hash = bav((byte*)node + 8);
+            uint hash = FnvHashByte((byte*)node + 8);
             HashInsertNode(s, hash, (std.ix*)(*HashBucket(s, hash)), node);
             node = next;
         }
@@ -156,10 +156,10 @@ internal partial class Module1
     /// Inserts the key with its Colour, or assigns the Colour when the key is present. t receives
     /// the node and whether it was inserted.
     /// </summary>
-    internal static unsafe void bbl(std.hc* s, std.jm* t, byte* _Keyval, logic.Lighting.Colour* _Mapval)
+    internal static unsafe void HashInsertOrAssign(std.hc* s, std.jm* t, byte* _Keyval, logic.Lighting.Colour* _Mapval)
     {
         std.hd* table = (std.hd*)s;
-        uint hash = bav(_Keyval);
+        uint hash = FnvHashByte(_Keyval);
         int* bucket = HashBucket(table, hash);
         std.ix* node = null;
         if (*bucket != *(int*)((nint)table + 4))
@@ -174,7 +174,7 @@ internal partial class Module1
         *((byte*)t + 4) = (byte)(node == null ? 1 : 0);
         if (node == null)
         {
-            node = axp((std.je*)((nint)table + 4), 1u);
+            node = AllocateIxNodes((std.je*)((nint)table + 4), 1u);
             *((byte*)node + 8) = *_Keyval;
             if (HashNeedsRehash(table))
             {
@@ -194,7 +194,7 @@ internal partial class Module1
     /// right stay the smallest and largest node. The tree is not rebalanced: the board table holds
     /// a handful of keys, so the hint is not needed either.
     /// </summary>
-    internal static unsafe void bco(std.hm* s, std.ia* _Where, std.gk* _Val)
+    internal static unsafe void MapInsertHint(std.hm* s, std.ia* _Where, std.gk* _Val)
     {
         std.ia* head = (std.ia*)(*(int*)s);
         std.ia* parent = head;
@@ -212,8 +212,8 @@ internal partial class Module1
         }
 
         CheckMaxSizeHm(s);
-        std.ia* inserted = bah((std.ij*)s, 1u);
-        aml((std.cg*)((nint)inserted + 16), (std.cg*)_Val);
+        std.ia* inserted = AllocateIaNodes((std.ij*)s, 1u);
+        StringCopyConstruct((std.cg*)((nint)inserted + 16), (std.cg*)_Val);
         *(int*)((nint)inserted + 40) = *(int*)((nint)_Val + 24);
         *(int*)inserted = (int)head;
         *(int*)((nint)inserted + 4) = (int)parent;
@@ -243,7 +243,7 @@ internal partial class Module1
     /// <summary>
     /// Floor of log2; 0 counts as 1.
     /// </summary>
-    internal static uint cbn(uint _Value)
+    internal static uint FloorOfLog2(uint _Value)
     {
         return (uint)System.Numerics.BitOperations.Log2(_Value | 1u);
     }

@@ -83,7 +83,7 @@ internal partial class Module1
         }
         catch
         {
-            awa(sio, 1u);
+            SioDeletingDestroy(sio, 1u);
             throw;
         }
 
@@ -149,8 +149,8 @@ internal partial class Module1
         }
 
         std.hm* map = (std.hm*)@new(8u);
-        avm(map, null);
-        ayu(map, pairs, pairs + count);
+        MapConstruct(map, null);
+        MapInsertRange(map, pairs, pairs + count);
         for (int index = 0; index < MbTable.Length; index++)
         {
             StringDestroy((std.cg*)(pairs + index));
@@ -172,15 +172,15 @@ internal partial class Module1
             *(int*)((nint)self + LightingMbFlags) = *(int*)((nint)bound + 40);
         }
 
-        bcj((std.ib*)map, (std.ij*)map, (std.ia*)(*(int*)((nint)head + 4)));
-        bck((std.ij*)map, head);
+        TreeEraseIa((std.ib*)map, (std.ij*)map, (std.ia*)(*(int*)((nint)head + 4)));
+        FreeIaNode((std.ij*)map, head);
         delete(map, 8u);
         return found;
     }
 
     internal static unsafe void DestroyLighting(logic.Lighting* self)
     {
-        awa((logic.Sio*)(*(int*)self), 1u);
+        SioDeletingDestroy((logic.Sio*)(*(int*)self), 1u);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

@@ -89,10 +89,10 @@ internal partial class Module1
 
     internal static unsafe void HashGrowForInsert(std.hd* self)
     {
-        // Growing for one more element: the target bucket count comes from bfc for size + 1, so
-        // the check runs before the element counter is bumped in HashInsertNode.
+        // Growing for one more element: the target bucket count comes from HashWantedBuckets for
+        // size + 1, so the check runs before the element counter is bumped in HashInsertNode.
         uint size = (uint)(*(int*)((nint)self + 8) + 1);
-        bfb(self, bfc(self, size));
+        HashRehash(self, HashWantedBuckets(self, size));
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -169,7 +169,7 @@ internal partial class Module1
             leftData = (char*)(*(int*)self);
         }
 
-        return ayn(leftData, leftSize, _Off, rightData, rightSize);
+        return CharRangeFind(leftData, leftSize, _Off, rightData, rightSize);
     }
 
     internal static unsafe void NodeHolderKqDestroy(std.kq* self)
@@ -276,7 +276,7 @@ internal partial class Module1
         uint target = (uint)(*(int*)self);
         if (target != 0u)
         {
-            awq((std.hd*)target);
+            HashClear((std.hd*)target);
         }
     }
 
@@ -497,7 +497,7 @@ internal partial class Module1
 
     internal static unsafe void ConstructString(std.ja* allocator, std.cg* _Ptr, std.cg* value)
     {
-        aml(_Ptr, value);
+        StringCopyConstruct(_Ptr, value);
     }
 
     internal static unsafe std.jo* ExchangeJoPtr(std.jo** _Val, std.jo** _New_val)
@@ -659,7 +659,7 @@ internal partial class Module1
     {
         *(int*)((nint)self + 4) = 0;
         int allocator = *(int*)self;
-        *(int*)((nint)self + 4) = (int)axp((std.je*)allocator, 1u);
+        *(int*)((nint)self + 4) = (int)AllocateIxNodes((std.je*)allocator, 1u);
     }
 
     internal static unsafe std.kn* NodeHolderKnConstruct(std.kn* self, std.je* _Al_)
@@ -686,8 +686,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns a negative, zero or positive value from bjs using each string's own length. Both the
-    /// inline and the heap form are resolved the same way as in StringFind.
+    /// Returns a negative, zero or positive value from CharRangeCompare using each string's own
+    /// length. Both the inline and the heap form are resolved the same way as in StringFind.
     /// </summary>
     internal static unsafe int StringCompare(std.cg* self, std.cg* _Right)
     {
@@ -705,14 +705,14 @@ internal partial class Module1
             leftData = (char*)(*(int*)self);
         }
 
-        return bjs(leftData, leftSize, rightData, rightSize);
+        return CharRangeCompare(leftData, leftSize, rightData, rightSize);
     }
 
     internal static unsafe void NodeHolderKjAllocate(std.kj* self)
     {
         *(int*)((nint)self + 4) = 0;
         int allocator = *(int*)self;
-        *(int*)((nint)self + 4) = (int)bah((std.ij*)allocator, 1u);
+        *(int*)((nint)self + 4) = (int)AllocateIaNodes((std.ij*)allocator, 1u);
     }
 
     internal static unsafe std.kj* NodeHolderKjConstruct(std.kj* self, std.ij* _Al_)
@@ -897,9 +897,9 @@ internal partial class Module1
 
     internal static uint CeilingOfLog2(uint _Value)
     {
-        // cbn is applied to value - 1, so exact powers of two are not rounded up; for example, 8
-        // gives cbn(7) + 1. A value of 0 wraps to 0xFFFFFFFF.
-        return cbn(_Value - 1u) + 1u;
+        // FloorOfLog2 is applied to value - 1, so exact powers of two are not rounded up; for
+        // example, 8 gives FloorOfLog2(7) + 1. A value of 0 wraps to 0xFFFFFFFF.
+        return FloorOfLog2(_Value - 1u) + 1u;
     }
 
     internal static unsafe std.cg* AddressOfString(std.cg* _Val)
@@ -1015,7 +1015,7 @@ internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.filesystem.path* PathCopy(std.filesystem.path* self, std.filesystem.path* other)
     {
-        aml((std.cg*)self, (std.cg*)other);
+        StringCopyConstruct((std.cg*)self, (std.cg*)other);
         return self;
     }
 

@@ -76,11 +76,11 @@ internal partial class Module1
 	/// Clears both words and then installs a fresh sentinel head. The head must exist before any
 	/// insert or walk.
 	/// </summary>
-	internal static unsafe std.hm* avm(std.hm* s, std.ik* _Parg)
+	internal static unsafe std.hm* MapConstruct(std.hm* s, std.ik* _Parg)
 	{
 		*(int*)s = 0;
 		*(int*)((byte*)s + 4) = 0;
-		*(int*)s = (int)azd((std.ij*)s);
+		*(int*)s = (int)TreeAllocateHead((std.ij*)s);
 		return s;
 	}
 
@@ -93,7 +93,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			aww((std.jg*)_Ptr);
+			UniquePtrIsaDrvDestroy((std.jg*)_Ptr);
 			delete(_Ptr, 4u);
 		}
 	}
@@ -117,12 +117,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Frees every node and then the 12-byte sentinel last, because aza needs the head while
-	/// walking.
+	/// Frees every node and then the 12-byte sentinel last, because ListFreeNodes needs the head
+	/// while walking.
 	/// </summary>
 	internal static unsafe void avv(std.hz* s)
 	{
-		aza((std.je*)s, (std.ix*)(*(int*)s));
+		ListFreeNodes((std.je*)s, (std.ix*)(*(int*)s));
 		delete((void*)(*(int*)s), 12u);
 	}
 
@@ -147,9 +147,9 @@ internal partial class Module1
 	/// Destructor helper. It always releases the inner driver, but frees the 4-byte Sio itself only
 	/// when bit 0 of A_0 is set. Callers destroying an object in place must pass 0.
 	/// </summary>
-	internal static unsafe void* awa(logic.Sio* s, uint A_0)
+	internal static unsafe void* SioDeletingDestroy(logic.Sio* s, uint A_0)
 	{
-		aww((std.jg*)s);
+		UniquePtrIsaDrvDestroy((std.jg*)s);
 		if ((A_0 & 1u) != 0u)
 		{
 			delete(s, 4u);
@@ -165,7 +165,7 @@ internal partial class Module1
 
 	internal static unsafe void awc(logic.Sio* s)
 	{
-		aww((std.jg*)s);
+		UniquePtrIsaDrvDestroy((std.jg*)s);
 	}
 
 	internal static unsafe std.ig* awd(std.iz* s)
@@ -201,7 +201,7 @@ internal partial class Module1
 
 	internal static unsafe void awj(std.hm* s)
 	{
-		*(int*)s = (int)azd((std.ij*)s);
+		*(int*)s = (int)TreeAllocateHead((std.ij*)s);
 	}
 
 	internal static unsafe std.jd* awk(std.jc* s)
@@ -238,8 +238,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void aws(std.hd* s, std.hd* _Right)
 	{
-		axf((std.hz*)((byte*)s + 4), (std.hz*)((byte*)_Right + 4));
-		awy((std.ji*)((byte*)s + 12), (std.ji*)((byte*)_Right + 12));
+		ListSwap((std.hz*)((byte*)s + 4), (std.hz*)((byte*)_Right + 4));
+		VectorSwap((std.ji*)((byte*)s + 12), (std.ji*)((byte*)_Right + 12));
 		uint num= (uint)(*(int*)((byte*)s + 24));
 		*(int*)((byte*)s + 24) = *(int*)((byte*)_Right + 24);
 		*(int*)((byte*)_Right + 24) = (int)num;
@@ -257,7 +257,7 @@ internal partial class Module1
 	{
 		*(int*)s = 0;
 		*(int*)((byte*)s + 4) = 0;
-		axd(s);
+		ListAllocateHead(s);
 		return s;
 	}
 
@@ -265,7 +265,7 @@ internal partial class Module1
 	/// Destroys the owned IsaDrv through IsaDrvClose and then frees its 8 bytes. A null pointer is
 	/// skipped, so a second release only works if the owner was reset to null in between.
 	/// </summary>
-	internal static unsafe void aww(std.jg* s)
+	internal static unsafe void UniquePtrIsaDrvDestroy(std.jg* s)
 	{
 		logic.IsaDrv* num= (logic.IsaDrv*)(*(int*)s);
 		if (num != null)
@@ -284,7 +284,7 @@ internal partial class Module1
 	/// Swaps all three vector pointers: first, last and end. Swapping only some of them would
 	/// corrupt both vectors.
 	/// </summary>
-	internal static unsafe void awy(std.ji* s, std.ji* _Right)
+	internal static unsafe void VectorSwap(std.ji* s, std.ji* _Right)
 	{
 		uint num= (uint)(*(int*)((byte*)s + 8));
 		*(int*)((byte*)s + 8) = *(int*)((byte*)_Right + 8);
@@ -301,7 +301,7 @@ internal partial class Module1
 	/// Allocates room for _Count 4-byte elements. Counts above 1073741823 would overflow _Count*4
 	/// past 2^32, so they go to the length error path first.
 	/// </summary>
-	internal static unsafe std.gt* awz(std.jd* s, uint _Count)
+	internal static unsafe std.gt* AllocateListIterators(std.jd* s, uint _Count)
 	{
 		if (_Count > 1073741823u)
 		{
@@ -329,7 +329,7 @@ internal partial class Module1
 	/// <summary>
 	/// Returns the value at offset 28, kept in step with the mask during swaps.
 	/// </summary>
-	internal static unsafe uint axb(std.hd* s)
+	internal static unsafe uint HashBucketCount(std.hd* s)
 	{
 		return (uint)(*(int*)((byte*)s + 28));
 	}
@@ -343,15 +343,15 @@ internal partial class Module1
 	/// Makes the list sentinel node. Its next and prev point to itself, so an empty list is a
 	/// one-node ring, and begin equals end.
 	/// </summary>
-	internal static unsafe void axd(std.hz* s)
+	internal static unsafe void ListAllocateHead(std.hz* s)
 	{
-		std.ix* ix2= axp((std.je*)s, 1u);
+		std.ix* ix2= AllocateIxNodes((std.je*)s, 1u);
 		*(int*)ix2 = (int)ix2;
 		*(int*)((byte*)ix2 + 4) = (int)ix2;
 		*(int*)s = (int)ix2;
 	}
 
-	internal static unsafe void axf(std.hz* s, std.hz* _Right)
+	internal static unsafe void ListSwap(std.hz* s, std.hz* _Right)
 	{
 		std.ix* ix= (std.ix*)(*(int*)s);
 		*(int*)s = *(int*)_Right;
@@ -425,7 +425,7 @@ internal partial class Module1
 	/// Same split for 12-byte list nodes. 357913941 is the largest count whose product with 12
 	/// still fits in 32 bits.
 	/// </summary>
-	internal static unsafe std.ix* axp(std.je* s, uint _Count)
+	internal static unsafe std.ix* AllocateIxNodes(std.je* s, uint _Count)
 	{
 		if (_Count > 357913941u)
 		{
@@ -481,7 +481,7 @@ internal partial class Module1
 
 	internal static unsafe std.jm* axu(std.hc* s, std.jm* t, byte* _Keyval, logic.Lighting.Colour* _Mapval)
 	{
-		bbl(s, t, _Keyval, _Mapval);
+		HashInsertOrAssign(s, t, _Keyval, _Mapval);
 		return t;
 	}
 
@@ -583,7 +583,7 @@ internal partial class Module1
 	/// Returns the first index at or after _Start_at where the needle occurs, or uint.MaxValue when
 	/// there is none. An empty needle matches at _Start_at whenever _Start_at is within range.
 	/// </summary>
-	internal static unsafe uint ayn(char* _Haystack, uint _Hay_size, uint _Start_at, char* _Needle, uint _Needle_size)
+	internal static unsafe uint CharRangeFind(char* _Haystack, uint _Hay_size, uint _Start_at, char* _Needle, uint _Needle_size)
 	{
 		if (_Needle_size <= _Hay_size)
 		{
@@ -679,7 +679,7 @@ internal partial class Module1
 	/// Inserts each 28-byte element from _First up to _Last as a hint before the head. An empty
 	/// range inserts nothing.
 	/// </summary>
-	internal static unsafe void ayu(std.hm* s, std.gk* _First, std.gk* _Last)
+	internal static unsafe void MapInsertRange(std.hm* s, std.gk* _First, std.gk* _Last)
 	{
 		std.gk* ptr= _First;
 		std.ia* ia= (std.ia*)(*(int*)s);
@@ -687,7 +687,7 @@ internal partial class Module1
 		{
 			do
 			{
-				bco(s, ia, ptr);
+				MapInsertHint(s, ia, ptr);
 				ptr = (std.gk*)((byte*)ptr + 28);
 			}
 			while (ptr != _Last);
@@ -723,7 +723,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe void azb(std.je* _Al, std.ix* _Ptr)
+	internal static unsafe void FreeIxNode(std.je* _Al, std.ix* _Ptr)
 	{
 		void* ptr= _Ptr;
 		uint num= 12u;
@@ -741,9 +741,9 @@ internal partial class Module1
 	/// bytes at 12 and 13 are set. Walks stop at a node whose offset-13 byte is nonzero, so this
 	/// head ends every descent.
 	/// </summary>
-	internal static unsafe std.ia* azd(std.ij* _Al)
+	internal static unsafe std.ia* TreeAllocateHead(std.ij* _Al)
 	{
-		std.ia* ia= bah(_Al, 1u);
+		std.ia* ia= AllocateIaNodes(_Al, 1u);
 		*(int*)ia = (int)ia;
 		*(int*)((byte*)ia + 4) = (int)ia;
 		*(int*)((byte*)ia + 8) = (int)ia;
@@ -813,7 +813,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Byte size for _Count 12-byte nodes, using the same overflow guard as axp.
+	/// Byte size for _Count 12-byte nodes, using the same overflow guard as AllocateIxNodes.
 	/// </summary>
 	internal static uint azq(uint _Count)
 	{
@@ -850,8 +850,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Releases ownership: returns the held node pointer and clears it, so a later bap frees
-	/// nothing.
+	/// Releases ownership: returns the held node pointer and clears it, so a later
+	/// NodeHolderJuDestroy frees nothing.
 	/// </summary>
 	internal static unsafe std.jv* azx(std.ju* s)
 	{
@@ -904,7 +904,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same split for 44-byte tree nodes. 97612893*44 is the largest product that stays below 2^32.
 	/// </summary>
-	internal static unsafe std.ia* bah(std.ij* s, uint _Count)
+	internal static unsafe std.ia* AllocateIaNodes(std.ij* s, uint _Count)
 	{
 		if (_Count > 97612893u)
 		{
@@ -983,13 +983,13 @@ internal partial class Module1
 
 	internal static unsafe void bao(std.kb* s)
 	{
-		bap((std.ju*)s);
+		NodeHolderJuDestroy((std.ju*)s);
 	}
 
 	/// <summary>
 	/// Frees the pending 64-byte node unless it was released first.
 	/// </summary>
-	internal static unsafe void bap(std.ju* s)
+	internal static unsafe void NodeHolderJuDestroy(std.ju* s)
 	{
 		uint num= (uint)(*(int*)((byte*)s + 4));
 		if (num != 0u)
@@ -1012,7 +1012,7 @@ internal partial class Module1
 		return 67108863u;
 	}
 
-	internal static unsafe uint bav(byte* _Keyval)
+	internal static unsafe uint FnvHashByte(byte* _Keyval)
 	{
 		return ((uint)(*_Keyval) ^ 2166136261u) * 16777619u;
 	}
@@ -1181,21 +1181,21 @@ internal partial class Module1
 	/// 0), so the recursion depth is bounded by the right spine only. The sentinel, marked by a
 	/// nonzero byte at 13, is never freed here.
 	/// </summary>
-	internal static unsafe void bcf(std.ie* s, std.ig* _Al, std.jv* _Rootnode)
+	internal static unsafe void TreeEraseJv(std.ie* s, std.ig* _Al, std.jv* _Rootnode)
 	{
 		if (*(sbyte*)((byte*)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				bcf(s, _Al, (std.jv*)(*(int*)((byte*)_Rootnode + 8)));
+				TreeEraseJv(s, _Al, (std.jv*)(*(int*)((byte*)_Rootnode + 8)));
 				std.jv* ptr = _Rootnode;
 				_Rootnode = (std.jv*)(*(int*)_Rootnode);
-				bcg(_Al, ptr);
+				FreeJvNode(_Al, ptr);
 			}
 			while (*(sbyte*)((byte*)_Rootnode + 13) == 0);
 		}
 	}
-	internal static unsafe void bcg(std.ig* _Al, std.jv* _Ptr)
+	internal static unsafe void FreeJvNode(std.ig* _Al, std.jv* _Ptr)
 	{
 		void* ptr = _Ptr;
 		uint num = 64u;
@@ -1205,21 +1205,21 @@ internal partial class Module1
 	/// Same teardown for the 44-byte node tree. The stored root must not be the head, or nothing is
 	/// released.
 	/// </summary>
-	internal static unsafe void bcj(std.ib* s, std.ij* _Al, std.ia* _Rootnode)
+	internal static unsafe void TreeEraseIa(std.ib* s, std.ij* _Al, std.ia* _Rootnode)
 	{
 		if (*(sbyte*)((byte*)_Rootnode + 13) == 0)
 		{
 			do
 			{
-				bcj(s, _Al, (std.ia*)(*(int*)((byte*)_Rootnode + 8)));
+				TreeEraseIa(s, _Al, (std.ia*)(*(int*)((byte*)_Rootnode + 8)));
 				std.ia* ptr = _Rootnode;
 				_Rootnode = (std.ia*)(*(int*)_Rootnode);
-				bck(_Al, ptr);
+				FreeIaNode(_Al, ptr);
 			}
 			while (*(sbyte*)((byte*)_Rootnode + 13) == 0);
 		}
 	}
-	internal static unsafe void bck(std.ij* _Al, std.ia* _Ptr)
+	internal static unsafe void FreeIaNode(std.ij* _Al, std.ia* _Ptr)
 	{
 		void* ptr = _Ptr;
 		uint num = 44u;
@@ -1315,7 +1315,7 @@ internal partial class Module1
 		return (std.jv*)num;
 	}
 	/// <summary>
-	/// Byte size for _Count 44-byte nodes, using the same overflow guard as bah.
+	/// Byte size for _Count 44-byte nodes, using the same overflow guard as AllocateIaNodes.
 	/// </summary>
 	internal static uint bdl(uint _Count)
 	{

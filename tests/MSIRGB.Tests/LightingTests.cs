@@ -27,7 +27,7 @@ public unsafe class LightingTests : IDisposable
         logic.Sio* sio = (logic.Sio*)Module1.@new(4u);
         Module1.SioConstruct(sio);
         byte value = Module1.SioReadBankRegister(sio, Module1.RgbBank, index);
-        Module1.awa(sio, 1u);
+        Module1.SioDeletingDestroy(sio, 1u);
         return value;
     }
 
@@ -36,7 +36,7 @@ public unsafe class LightingTests : IDisposable
         logic.Sio* sio = (logic.Sio*)Module1.@new(4u);
         Module1.SioConstruct(sio);
         Module1.SioWriteBankRegister(sio, Module1.RgbBank, index, value);
-        Module1.awa(sio, 1u);
+        Module1.SioDeletingDestroy(sio, 1u);
     }
 
     [Theory]

@@ -14,7 +14,7 @@ public unsafe class SioTests : IDisposable
 
     public void Dispose()
     {
-        Module1.awa(sio, 1u);
+        Module1.SioDeletingDestroy(sio, 1u);
     }
 
     [Fact]
