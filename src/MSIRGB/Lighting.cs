@@ -30,7 +30,7 @@ namespace MSIRGB
             Speed4,
             Speed5,
             Speed6
-        };
+        }
 
         public enum ErrorCode
         {
@@ -39,7 +39,7 @@ namespace MSIRGB
             MotherboardModelNotSupported,
             MotherboardModelMayOrMayNotBeSupported,
             LoadFailed,
-        };
+        }
 
         /// <summary>
         /// Declared here, this name hides System.Exception inside Lighting. The message is always
@@ -58,7 +58,7 @@ namespace MSIRGB
             {
                 return ec;
             }
-        };
+        }
 
         private unsafe logic.Lighting* lighting;
 
@@ -92,8 +92,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                logic.Lighting* p;
-                p = lighting;
+                logic.Lighting* p = lighting;
                 if (p != null)
                 {
                     Module1.DestroyLighting(p);
@@ -113,8 +112,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                bool result;
-                result = Module1.Begin(lighting);
+                bool result = Module1.Begin(lighting);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -133,8 +131,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                bool result;
-                result = Module1.GetDefaultColourChannelsInvertedSetting(lighting);
+                bool result = Module1.GetDefaultColourChannelsInvertedSetting(lighting);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -171,8 +168,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                bool result;
-                result = Module1.IsRChannelInverted(lighting);
+                bool result = Module1.IsRChannelInverted(lighting);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -182,8 +178,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                bool result;
-                result = Module1.IsGChannelInverted(lighting);
+                bool result = Module1.IsGChannelInverted(lighting);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -193,8 +188,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                bool result;
-                result = Module1.IsBChannelInverted(lighting);
+                bool result = Module1.IsBChannelInverted(lighting);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -204,8 +198,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                bool result;
-                result = Module1.SetBreathingModeEnabled(lighting, enabled);
+                bool result = Module1.SetBreathingModeEnabled(lighting, enabled);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -215,8 +208,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                bool result;
-                result = Module1.IsBreathingModeEnabled(lighting);
+                bool result = Module1.IsBreathingModeEnabled(lighting);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -226,8 +218,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                bool result;
-                result = Module1.SetStepDuration(lighting, stepDuration);
+                bool result = Module1.SetStepDuration(lighting, stepDuration);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -237,8 +228,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                ushort result;
-                result = Module1.GetStepDuration(lighting);
+                ushort result = Module1.GetStepDuration(lighting);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -257,10 +247,9 @@ namespace MSIRGB
         {
             unsafe
             {
-                FlashingSpeed result;
                 // There is no range check. A native value above 6 becomes an unnamed FlashingSpeed
                 // value rather than an error.
-                result = (FlashingSpeed)Module1.GetFlashingSpeed(lighting);
+                FlashingSpeed result = (FlashingSpeed)Module1.GetFlashingSpeed(lighting);
                 GC.KeepAlive(this);
                 return result;
             }
@@ -270,8 +259,7 @@ namespace MSIRGB
         {
             unsafe
             {
-                bool result;
-                result = Module1.End(lighting);
+                bool result = Module1.End(lighting);
                 GC.KeepAlive(this);
                 return result;
             }
