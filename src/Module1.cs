@@ -12,7 +12,7 @@ internal partial class Module1
 	internal static unsafe std.gx* auz(std.gx* s, std.ia* _Pnode, std.ib* _Plist)
 	{
 		*(int*)s = (int)_Pnode;
-		return (std.gx*)s;
+		return s;
 	}
 
 	internal static unsafe std.ie* ava(std.hi* s)
@@ -134,7 +134,7 @@ internal partial class Module1
 
 	internal static unsafe std.iw* avy(std.iw* s)
 	{
-		return (std.iw*)s;
+		return s;
 	}
 
 	internal static unsafe std.iv* avz(std.iv* s)
@@ -181,7 +181,7 @@ internal partial class Module1
 	internal static unsafe std.hl* awf(std.hl* s, std.ix* _Pnode, std.iy* _Plist)
 	{
 		*(int*)s = (int)_Pnode;
-		return (std.hl*)s;
+		return s;
 	}
 
 	internal static unsafe std.gk* awg(std.gj* s)
@@ -309,8 +309,8 @@ internal partial class Module1
 		}
 		uint num= _Count * 4u;
 		void* ptr;
-		// Blocks of 4096 bytes or more go through AllocateLarge, smaller ones through plain new. Zero bytes
-		// yields null with no allocation. The release side has to match this split.
+		// Blocks of 4096 bytes or more go through AllocateLarge, smaller ones through plain new.
+		// Zero bytes yields null with no allocation. The release side has to match this split.
 		if (num >= 4096u)
 		{
 			ptr = AllocateLarge(num);
@@ -474,8 +474,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.he* axt(std.he* s, byte* t, byte* _This_arg)
 	{
-		*(byte*)s = *(byte*)_This_arg;
-		*((byte*)s + 1) = *(byte*)t;
+		*(byte*)s = *_This_arg;
+		*((byte*)s + 1) = *t;
 		return s;
 	}
 
@@ -534,13 +534,13 @@ internal partial class Module1
 	internal static unsafe std.gx* ayc(std.gx* s, std.gs* _It)
 	{
 		*(int*)s = *(int*)_It;
-		return (std.gx*)s;
+		return s;
 	}
 
 	internal static unsafe std.gx* ayd(std.gx* s, std.gs* _It)
 	{
 		*(int*)s = *(int*)_It;
-		return (std.gx*)s;
+		return s;
 	}
 
 	internal static unsafe byte* aye(std.hh* _Pr)
@@ -660,9 +660,7 @@ internal partial class Module1
 
 	internal static unsafe void ayr(std.ja* _Al, std.jo* _Ptr)
 	{
-		void* ptr= _Ptr;
-		uint num= 32u;
-		delete(ptr, num);
+		delete(_Ptr, 32u);
 	}
 
 	internal static unsafe std.ib* ays(std.ib* _Val)
@@ -725,9 +723,7 @@ internal partial class Module1
 
 	internal static unsafe void FreeIxNode(std.je* _Al, std.ix* _Ptr)
 	{
-		void* ptr= _Ptr;
-		uint num= 12u;
-		delete(ptr, num);
+		delete(_Ptr, 12u);
 	}
 
 	internal static unsafe std.jq* azc(std.jq* s, std._Zero_then_variadic_args_t __unnamed000, std._Zero_then_variadic_args_t* t, float* _Args)
@@ -807,9 +803,7 @@ internal partial class Module1
 
 	internal static unsafe void azp(std.je* _Al, std.ix* _Ptr)
 	{
-		void* ptr= _Ptr;
-		uint num= 12u;
-		delete(ptr, num);
+		delete(_Ptr, 12u);
 	}
 
 	/// <summary>
@@ -1090,8 +1084,8 @@ internal partial class Module1
 	}
 	internal static unsafe std.he* bbj(std.he* s, byte* _This_arg, byte* t)
 	{
-		*(byte*)s = *(byte*)t;
-		*((byte*)s + 1) = *(byte*)_This_arg;
+		*(byte*)s = *t;
+		*((byte*)s + 1) = *_This_arg;
 		return s;
 	}
 	internal static unsafe logic.Lighting.Colour* bbk(logic.Lighting.Colour* _Arg)
@@ -1108,7 +1102,7 @@ internal partial class Module1
 	}
 	internal static unsafe std.hu* bbp(std.hu* s, std.in_place_t __param0, ushort* __param1)
 	{
-		*(ushort*)s = *(ushort*)__param1;
+		*(ushort*)s = *__param1;
 		*(sbyte*)((byte*)s + 2) = 1;
 		return s;
 	}
@@ -1197,9 +1191,7 @@ internal partial class Module1
 	}
 	internal static unsafe void FreeJvNode(std.ig* _Al, std.jv* _Ptr)
 	{
-		void* ptr = _Ptr;
-		uint num = 64u;
-		delete(ptr, num);
+		delete(_Ptr, 64u);
 	}
 	/// <summary>
 	/// Same teardown for the 44-byte node tree. The stored root must not be the head, or nothing is
@@ -1221,9 +1213,7 @@ internal partial class Module1
 	}
 	internal static unsafe void FreeIaNode(std.ij* _Al, std.ia* _Ptr)
 	{
-		void* ptr = _Ptr;
-		uint num = 44u;
-		delete(ptr, num);
+		delete(_Ptr, 44u);
 	}
 	internal static unsafe void bcm(std.jo** _Obj)
 	{

@@ -1,5 +1,5 @@
-// Stand-ins for runtime members whose callers no job reaches: exception_ptr, the COM error, VARIANT
-// and the stream buffer.
+// Stand-ins for runtime members whose callers no public Lighting call reaches: exception_ptr, the
+// COM error, VARIANT and the stream buffer.
 using System.Runtime.InteropServices;
 
 internal partial class Module1
