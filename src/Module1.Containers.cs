@@ -19,7 +19,7 @@ internal partial class Module1
     /// Builds a wide string of _Count characters: inline while they fit below capacity 8, else in a
     /// heap buffer of capacity _Count reached through the pointer at offset 0.
     /// </summary>
-    internal static unsafe void StringConstruct(std.cg* self, char* _Ptr, uint _Count)
+    internal static unsafe void StringConstruct(std.wstring* self, char* _Ptr, uint _Count)
     {
         uint capacity = 7u;
         char* data = (char*)self;
@@ -36,7 +36,7 @@ internal partial class Module1
         *(int*)((nint)self + 20) = (int)capacity;
     }
 
-    internal static unsafe void StringDestroy(std.cg* self)
+    internal static unsafe void StringDestroy(std.wstring* self)
     {
         uint capacity = (uint)(*(int*)((nint)self + 20));
         if (8u <= capacity)
@@ -48,7 +48,7 @@ internal partial class Module1
     /// <summary>
     /// Copy-constructs a wide string.
     /// </summary>
-    internal static unsafe void StringCopyConstruct(std.cg* self, std.cg* _Right)
+    internal static unsafe void StringCopyConstruct(std.wstring* self, std.wstring* _Right)
     {
         char* data = (char*)_Right;
         if (8u <= (uint)(*(int*)((nint)_Right + 20)))
@@ -202,8 +202,8 @@ internal partial class Module1
         for (std.ia* node = (std.ia*)(*(int*)((nint)head + 4)); *((sbyte*)node + 13) == 0;)
         {
             parent = node;
-            left = StringLessThan((std.cg*)_Val, (std.cg*)((nint)node + 16));
-            if (!left && !StringLessThan((std.cg*)((nint)node + 16), (std.cg*)_Val))
+            left = StringLessThan((std.wstring*)_Val, (std.wstring*)((nint)node + 16));
+            if (!left && !StringLessThan((std.wstring*)((nint)node + 16), (std.wstring*)_Val))
             {
                 return;
             }
@@ -213,7 +213,7 @@ internal partial class Module1
 
         CheckMaxSizeHm(s);
         std.ia* inserted = AllocateIaNodes((std.ij*)s, 1u);
-        StringCopyConstruct((std.cg*)((nint)inserted + 16), (std.cg*)_Val);
+        StringCopyConstruct((std.wstring*)((nint)inserted + 16), (std.wstring*)_Val);
         *(int*)((nint)inserted + 40) = *(int*)((nint)_Val + 24);
         *(int*)inserted = (int)head;
         *(int*)((nint)inserted + 4) = (int)parent;

@@ -90,7 +90,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void StringFromManaged(std.cg* self, string value)
+    internal static unsafe void StringFromManaged(std.wstring* self, string value)
     {
         fixed (char* data = value)
         {
@@ -105,7 +105,7 @@ internal partial class Module1
     private static unsafe MSIRGB.Lighting.ErrorCode? LightingCheckBoard(logic.Lighting* self)
     {
         string productText = QueryBaseBoard("Product");
-        std.cg* strings = (std.cg*)@new(4u * 24u);
+        std.wstring* strings = (std.wstring*)@new(4u * 24u);
         StringFromManaged(strings, QueryBaseBoard("Manufacturer"));
         StringFromManaged(strings + 1, productText);
         StringFromManaged(strings + 2, MbVendor);
@@ -138,13 +138,13 @@ internal partial class Module1
     /// initializer list, and keeps the MbFlags of a listed code.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    private static unsafe bool LightingFindBoard(logic.Lighting* self, std.cg* code)
+    private static unsafe bool LightingFindBoard(logic.Lighting* self, std.wstring* code)
     {
         uint count = (uint)MbTable.Length;
         std.gk* pairs = (std.gk*)@new(count * 28u);
         for (int index = 0; index < MbTable.Length; index++)
         {
-            StringFromManaged((std.cg*)(pairs + index), MbTable[index].Code);
+            StringFromManaged((std.wstring*)(pairs + index), MbTable[index].Code);
             *(int*)((nint)(pairs + index) + 24) = MbTable[index].Flags;
         }
 
@@ -153,7 +153,7 @@ internal partial class Module1
         MapInsertRange(map, pairs, pairs + count);
         for (int index = 0; index < MbTable.Length; index++)
         {
-            StringDestroy((std.cg*)(pairs + index));
+            StringDestroy((std.wstring*)(pairs + index));
         }
 
         delete(pairs, count * 28u);
@@ -161,7 +161,7 @@ internal partial class Module1
         std.ia* bound = head;
         for (std.ia* node = (std.ia*)(*(int*)((nint)head + 4)); *((sbyte*)node + 13) == 0;)
         {
-            bool before = StringLessThan((std.cg*)((nint)node + 16), code);
+            bool before = StringLessThan((std.wstring*)((nint)node + 16), code);
             bound = before ? bound : node;
             node = (std.ia*)(*(int*)((nint)node + (before ? 8 : 0)));
         }

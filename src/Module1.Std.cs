@@ -59,7 +59,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool StringLess(std.ik* self, std.cg* _Left, std.cg* _Right)
+    internal static unsafe bool StringLess(std.ik* self, std.wstring* _Left, std.wstring* _Right)
     {
         return StringCompare(_Left, _Right) < 0;
     }
@@ -150,7 +150,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint StringFind(std.cg* self, std.cg* _Right, uint _Off)
+    internal static unsafe uint StringFind(std.wstring* self, std.wstring* _Right, uint _Off)
     {
         // Offset 16 holds the length and offset 20 the capacity. A capacity of 8 or more means the
         // characters live on the heap, reached through the pointer at offset 0; below that they
@@ -447,9 +447,9 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.cg* KhAsString(std.kh* _Val)
+    internal static unsafe std.wstring* KhAsString(std.kh* _Val)
     {
-        return (std.cg*)_Val;
+        return (std.wstring*)_Val;
     }
 
     internal static unsafe std.jv** ForwardJvPtr(std.jv** _Arg)
@@ -457,7 +457,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.kf* KfConstruct(std.kf* self, std.cg* _This_arg)
+    internal static unsafe std.kf* KfConstruct(std.kf* self, std.wstring* _This_arg)
     {
         *(int*)self = (int)_This_arg;
         return self;
@@ -495,7 +495,7 @@ internal partial class Module1
         return (std.jv*)old;
     }
 
-    internal static unsafe void ConstructString(std.ja* allocator, std.cg* _Ptr, std.cg* value)
+    internal static unsafe void ConstructString(std.ja* allocator, std.wstring* _Ptr, std.wstring* value)
     {
         StringCopyConstruct(_Ptr, value);
     }
@@ -614,7 +614,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool StringLessThan(std.cg* _Left, std.cg* _Right)
+    internal static unsafe bool StringLessThan(std.wstring* _Left, std.wstring* _Right)
     {
         return StringCompare(_Left, _Right) < 0;
     }
@@ -689,7 +689,7 @@ internal partial class Module1
     /// Returns a negative, zero or positive value from CharRangeCompare using each string's own
     /// length. Both the inline and the heap form are resolved the same way as in StringFind.
     /// </summary>
-    internal static unsafe int StringCompare(std.cg* self, std.cg* _Right)
+    internal static unsafe int StringCompare(std.wstring* self, std.wstring* _Right)
     {
         uint rightSize = (uint)(*(int*)((nint)_Right + 16));
         char* rightData = (char*)_Right;
@@ -744,7 +744,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.kf* KfConstructExact(std.kf* self, std._Exact_args_t tag, std.cg* _This_arg)
+    internal static unsafe std.kf* KfConstructExact(std.kf* self, std._Exact_args_t tag, std.wstring* _This_arg)
     {
         *(int*)self = (int)_This_arg;
         return self;
@@ -770,12 +770,12 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void* VoidifyIterator(std.cg* _It)
+    internal static unsafe void* VoidifyIterator(std.wstring* _It)
     {
         return (void*)_It;
     }
 
-    internal static unsafe std.cg* ForwardString(std.cg* _Arg)
+    internal static unsafe std.wstring* ForwardString(std.wstring* _Arg)
     {
         return _Arg;
     }
@@ -790,18 +790,18 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.cg* GkAsString(std.gk* _Val)
+    internal static unsafe std.wstring* GkAsString(std.gk* _Val)
     {
-        return (std.cg*)_Val;
+        return (std.wstring*)_Val;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool KeyNotBeforeBound(std.hm* self, std.ia* _Bound, std.cg* _Keyval)
+    internal static unsafe bool KeyNotBeforeBound(std.hm* self, std.ia* _Bound, std.wstring* _Keyval)
     {
         // True only when the bound node's byte at offset 13 is 0 and the key at offset 16 is not
         // less than _Keyval.
         return 0 == *(sbyte*)((nint)_Bound + 13) &&
-               StringCompare(_Keyval, (std.cg*)((nint)_Bound + 16)) >= 0;
+               StringCompare(_Keyval, (std.wstring*)((nint)_Bound + 16)) >= 0;
     }
 
     internal static unsafe void ConstructIaPtr(std.ia** _Obj, std.ia** value)
@@ -834,15 +834,15 @@ internal partial class Module1
         return (void*)_It;
     }
 
-    internal static unsafe std.lc* LcConstruct(std.lc* self, std.cg* _Arg)
+    internal static unsafe std.lc* LcConstruct(std.lc* self, std.wstring* _Arg)
     {
         *(int*)self = (int)_Arg;
         return self;
     }
 
-    internal static unsafe std.cg* TupleGetString(std.kf* _Tuple)
+    internal static unsafe std.wstring* TupleGetString(std.kf* _Tuple)
     {
-        return (std.cg*)(*(int*)_Tuple);
+        return (std.wstring*)(*(int*)_Tuple);
     }
 
     internal static unsafe void* VoidifyIterator(std.gk* _It)
@@ -902,7 +902,7 @@ internal partial class Module1
         return FloorOfLog2(_Value - 1u) + 1u;
     }
 
-    internal static unsafe std.cg* AddressOfString(std.cg* _Val)
+    internal static unsafe std.wstring* AddressOfString(std.wstring* _Val)
     {
         return _Val;
     }
@@ -1015,7 +1015,7 @@ internal partial class Module1
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.filesystem.path* PathCopy(std.filesystem.path* self, std.filesystem.path* other)
     {
-        StringCopyConstruct((std.cg*)self, (std.cg*)other);
+        StringCopyConstruct((std.wstring*)self, (std.wstring*)other);
         return self;
     }
 

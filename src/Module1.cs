@@ -25,14 +25,14 @@ internal partial class Module1
 		return (std.ig*)s;
 	}
 
-	internal static unsafe std.cg* avc(std.gm* s)
+	internal static unsafe std.wstring* avc(std.gm* s)
 	{
-		return (std.cg*)(*(int*)((byte*)s + 4));
+		return (std.wstring*)(*(int*)((byte*)s + 4));
 	}
 
-	internal static unsafe std.cg* avd(std.gm* s)
+	internal static unsafe std.wstring* avd(std.gm* s)
 	{
-		return (std.cg*)(*(int*)s);
+		return (std.wstring*)(*(int*)s);
 	}
 
 	/// <summary>
@@ -1132,10 +1132,10 @@ internal partial class Module1
 	/// compare below the node key at offset 16. In that case the key is already present.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool bby(std.hi* s, std.jv* _Bound, std.cg* _Keyval)
+	internal static unsafe bool bby(std.hi* s, std.jv* _Bound, std.wstring* _Keyval)
 	{
 		int num;
-		if (*(sbyte*)((byte*)_Bound + 13) == 0 && (byte)((StringCompare(_Keyval, (std.cg*)((byte*)_Bound + 16)) < 0) ? 1 : 0) == 0)
+		if (*(sbyte*)((byte*)_Bound + 13) == 0 && (byte)((StringCompare(_Keyval, (std.wstring*)((byte*)_Bound + 16)) < 0) ? 1 : 0) == 0)
 		{
 			num = 1;
 		}
@@ -1151,11 +1151,11 @@ internal partial class Module1
 		*((byte*)s + 4) = *(byte*)_Val2;
 		return s;
 	}
-	internal static unsafe std.cg* bca(std.cg* _Arg)
+	internal static unsafe std.wstring* bca(std.wstring* _Arg)
 	{
 		return _Arg;
 	}
-	internal static unsafe std.kf* bcb(std.kf* s, std.cg* _Ptr)
+	internal static unsafe std.kf* bcb(std.kf* s, std.wstring* _Ptr)
 	{
 		*(int*)s = (int)_Ptr;
 		return s;
@@ -1325,9 +1325,9 @@ internal partial class Module1
 		*(int*)((byte*)s + 4) = 0;
 		return (std.ia*)num;
 	}
-	internal static unsafe std.cg* bdr(std.gk* _Val)
+	internal static unsafe std.wstring* bdr(std.gk* _Val)
 	{
-		return (std.cg*)_Val;
+		return (std.wstring*)_Val;
 	}
 	/// <summary>
 	/// Frees the pending 32-byte node unless ownership was taken.

@@ -13,7 +13,7 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct at { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bc { }
     [StructLayout(LayoutKind.Sequential, Size = 64)] internal struct ce { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct cg { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct wstring { }
     [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct ch
     {

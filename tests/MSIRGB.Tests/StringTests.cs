@@ -3,14 +3,14 @@ using Xunit;
 
 public unsafe class StringTests
 {
-    private delegate T Check<T>(std.cg* left, std.cg* right);
+    private delegate T Check<T>(std.wstring* left, std.wstring* right);
 
     /// <summary>
     /// Runs the check on two wide strings in native memory, as the native code keeps them.
     /// </summary>
     private static T WithStrings<T>(string left, string right, Check<T> check)
     {
-        std.cg* strings = (std.cg*)Module1.@new(48u);
+        std.wstring* strings = (std.wstring*)Module1.@new(48u);
         Module1.StringFromManaged(strings, left);
         Module1.StringFromManaged(strings + 1, right);
         try
