@@ -798,8 +798,8 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool KeyNotBeforeBound(std.hm* self, std.ia* _Bound, std.wstring* _Keyval)
     {
-        // True only when the bound node's byte at offset 13 is 0 and the key at offset 16 is not
-        // less than _Keyval.
+        // True only when the bound node's byte at offset 13 is 0 and _Keyval is not less than the
+        // key at offset 16.
         return 0 == *(sbyte*)((nint)_Bound + 13) &&
                StringCompare(_Keyval, (std.wstring*)((nint)_Bound + 16)) >= 0;
     }
