@@ -30,7 +30,8 @@ public unsafe class SioTests : IDisposable
     public void ConstructOpensTheChipsPorts()
     {
         Module1.SioEnterConfig(sio);
-        int chipId = Module1.SioReadRegister(sio, 0x20) << 8 | Module1.SioReadRegister(sio, 0x21);
+        int chipId = Module1.SioReadRegister(sio, Module1.ChipIdHighRegister) << 8
+            | Module1.SioReadRegister(sio, Module1.ChipIdLowRegister);
         Module1.SioExitConfig(sio);
         Assert.Equal(0xA5C1, chipId);
     }
