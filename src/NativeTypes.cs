@@ -145,7 +145,7 @@ namespace logic
             Speed4,
             Speed5,
             Speed6
-        };
+        }
 
         [StructLayout(LayoutKind.Sequential, Size = 3)] internal struct Colour { }
 
